@@ -154,9 +154,9 @@ public class main_ui_manager : MonoBehaviour
     }
     private void back_button()
     {
-        button.Play();
         if (Input.GetKeyDown(KeyCode.Escape) && !clickedBefore)
         {
+            button.Play();
             Debug.Log($"Back Button pressed for the first time");
             clickedBefore = true;
             StartCoroutine(quitingTimer());

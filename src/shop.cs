@@ -243,9 +243,9 @@ public class shop : MonoBehaviour
         
         if(scrollSnapRect._currentPage == 0) // if the screen, tranfrom on the 1st page
         {
-            // The comparison is strict, so the balance must exceed the price: with 1000 coins the
-            // not-enough popup opens, with 1001 the confirm popup opens.
-            if (koin > 1000) // if coin more than 1000
+            // The balance must cover the price: with 1000 coins the confirm popup opens, with 999
+            // the not-enough popup opens.
+            if (koin >= 1000) // if coin covers 1000
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -258,7 +258,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 1) // if the screen, tranfrom on the 2nd page
         {
-            if (koin > 1500) // if coin more than 1500
+            if (koin >= 1500) // if coin covers 1500
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -271,7 +271,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 2) // if the screen, tranfrom on the 3rd page
         {
-            if (koin > 2000) // if coin more than 2000
+            if (koin >= 2000) // if coin covers 2000
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -284,7 +284,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 3) // if the screen, tranfrom on the 4th page
         {
-            if (koin > 2500) // if coin more than 2500
+            if (koin >= 2500) // if coin covers 2500
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -297,7 +297,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 4) // if the screen, tranfrom on the 5th page
         {
-            if (koin > 3000) // if coin more than 3000
+            if (koin >= 3000) // if coin covers 3000
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -310,7 +310,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 5) // if the screen, tranfrom on the 6th page
         {
-            if (koin > 3500) // if coin more than 3500
+            if (koin >= 3500) // if coin covers 3500
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -323,9 +323,9 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 6) // if the sceen, tranfrom on the 7th page
         {
-            // Page 6 example: 4001 coins opens the confirm popup, 4000 or fewer opens the
+            // Page 6 example: 4000 coins opens the confirm popup, 3999 or fewer opens the
             // not-enough popup.
-            if (koin > 4000) // if coin more than 4000
+            if (koin >= 4000) // if coin covers 4000
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -354,7 +354,7 @@ public class shop : MonoBehaviour
     /// <summary>
     /// Reads the page again when Yes is pressed, so the price charged and the ball unlocked belong
     /// to the page shown at that moment. The balance check happened earlier in buyButton, which
-    /// opens this popup only when coins exceed the price.
+    /// opens this popup only when coins cover the price.
     /// </summary>
     public void popup_yes()
     {

@@ -110,7 +110,7 @@ public class ui_manager : MonoBehaviour
     public void gameover() // when game is over
     {
         gameovermenu.SetActive(true); // gameover window gameobject active
-        isgameover = false; // game is playing
+        isgameover = true; // game is over
     }
 
     public void play() // when play is option

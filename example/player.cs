@@ -50,12 +50,13 @@ public static class player
             {
                 case "tap":
                     string[] handler = rest.Split('.');
-                    MonoBehaviour script = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().First(s => s.GetType().Name == handler[0]);
+                    MonoBehaviour script = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(s => s.GetType().Name == handler[0])
+                        ?? throw new ArgumentException(handler[0] + " is not on the screen");
                     script.GetType().GetMethod(handler[1]).Invoke(script, System.Reflection.BindingFlags.DoNotWrapExceptions, null, null, null);
                     break;
                 case "slide":
                     string[] slider = rest.Split(' ');
-                    GameObject.Find(slider[0]).GetComponent<Slider>().value = float.Parse(slider[1], CultureInfo.InvariantCulture);
+                    shown(slider[0]).GetComponent<Slider>().value = float.Parse(slider[1], CultureInfo.InvariantCulture);
                     break;
                 case "swipe":
                     UnityEngine.Object.FindObjectOfType<ScrollSnapRect>()._currentPage = int.Parse(rest);
@@ -71,7 +72,7 @@ public static class player
                     }
                     break;
                 case "hit":
-                    Engine.Collide(GameObject.FindWithTag("ball"), GameObject.Find(rest));
+                    Engine.Collide(GameObject.FindWithTag("ball"), shown(rest));
                     break;
                 case "show":
                 case "":
@@ -81,6 +82,11 @@ public static class player
             }
         }
         Engine.Frame();
+    }
+
+    static GameObject shown(string name)
+    {
+        return GameObject.Find(name) ?? throw new ArgumentException(name + " is not on the screen");
     }
 
     /// <summary>

@@ -163,7 +163,6 @@ namespace UnityEngine
 
         internal override void Wake()
         {
-            started = false;
             Send("Awake");
         }
 

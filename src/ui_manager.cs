@@ -181,6 +181,7 @@ public class ui_manager : MonoBehaviour
         screenTexture.Apply();
 
         byte[] dataToSave = screenTexture.EncodeToPNG(); // encode png
+        Destroy(screenTexture); // free the texture, only the png bytes are kept
         // The name comes from the current time down to the second, so shares in different seconds
         // produce separate files.
         string destination = Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png"); // post in the path

@@ -44,13 +44,18 @@ namespace UnityEngine
     public class Texture2D : Object
     {
         public readonly int width, height;
-        readonly byte[] pixels;
+        byte[] pixels;
 
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
             this.width = width;
             this.height = height;
             pixels = new byte[width * height * 3];
+        }
+
+        internal override void Release()
+        {
+            pixels = null;
         }
 
         public void ReadPixels(Rect source, int destX, int destY) { }

@@ -32,6 +32,16 @@ namespace UnityEngine
         {
             return (T)(Object)((GameObject)(Object)original).Clone();
         }
+
+        /// <summary>
+        /// Frees what the object holds: a texture drops its pixels.
+        /// </summary>
+        public static void Destroy(Object obj)
+        {
+            obj.Release();
+        }
+
+        internal virtual void Release() { }
     }
 
     public class GameObject : Object

@@ -68,8 +68,6 @@ namespace UnityEngine
             }
         }
 
-        public bool activeSelf => active;
-
         /// <summary>
         /// Active itself and under active parents; a prefab is an asset and never active in a scene.
         /// </summary>

@@ -225,7 +225,7 @@ public class gamemanaget : MonoBehaviour
     {
         if (plateformrandom == 0 && plate0 != 1)
         {
-            var plate_clone0 = (GameObject)Instantiate(plateform0);
+            var plate_clone0 = Instantiate(plateform0);
             plate_clone0.transform.position = new Vector3(plateform0.transform.position.x, plateform0.transform.position.y, lastpos +size);
             lastpos = lastpos + 350;
             plate = plate + 1;
@@ -233,7 +233,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (plateformrandom == 1 && plate1 != 1)
         {
-            var plate_clone1 = (GameObject)Instantiate(plateform1);
+            var plate_clone1 = Instantiate(plateform1);
             plate_clone1.transform.position = new Vector3(plateform0.transform.position.x, plateform0.transform.position.y, lastpos + size);
             lastpos = lastpos + 350;
             plate = plate + 1;
@@ -241,7 +241,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (plateformrandom == 2 && plate2 != 1)
         {
-            var plate_clone2 = (GameObject)Instantiate(plateform2);
+            var plate_clone2 = Instantiate(plateform2);
             plate_clone2.transform.position = new Vector3(plateform0.transform.position.x, plateform0.transform.position.y, lastpos + size);
             lastpos = lastpos + 350;
             plate = plate + 1;
@@ -249,7 +249,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (plateformrandom == 3 && plate3 != 1)
         {
-            var plate_clone3 = (GameObject)Instantiate(plateform3);
+            var plate_clone3 = Instantiate(plateform3);
             plate_clone3.transform.position = new Vector3(plateform0.transform.position.x, plateform0.transform.position.y, lastpos + size);
             lastpos = lastpos + 350;
             plate = plate + 1;
@@ -257,7 +257,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (plateformrandom == 4 && plate4 != 1)
         {
-            var plate_clone4 = (GameObject)Instantiate(plateform4);
+            var plate_clone4 = Instantiate(plateform4);
             plate_clone4.transform.position = new Vector3(plateform0.transform.position.x, plateform0.transform.position.y, lastpos + size);
             lastpos = lastpos + 350;
             plate = plate + 1;
@@ -273,7 +273,7 @@ public class gamemanaget : MonoBehaviour
     {
         if (U_objectrandom == 0 && U_obj0 != 1)
         {
-            var object_clone0 = (GameObject)Instantiate(U_object0);
+            var object_clone0 = Instantiate(U_object0);
             object_clone0.transform.position = new Vector3(0, 1, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -281,7 +281,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 1 && U_obj1 != 1)
         {
-            var object_clone1 = (GameObject)Instantiate(U_object1);
+            var object_clone1 = Instantiate(U_object1);
             object_clone1.transform.position = new Vector3(0, 1, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -289,7 +289,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 2 && U_obj2 != 1)
         {
-            var object_clone2 = (GameObject)Instantiate(U_object2);
+            var object_clone2 = Instantiate(U_object2);
             object_clone2.transform.position = new Vector3(0, 1, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -297,7 +297,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 3 && U_obj3 != 1)
         {
-            var object_clone3 = (GameObject)Instantiate(U_object3);
+            var object_clone3 = Instantiate(U_object3);
             object_clone3.transform.position = new Vector3(0, 0.8f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -305,7 +305,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 4 && U_obj4 != 1)
         {
-            var object_clone4 = (GameObject)Instantiate(U_object3);
+            var object_clone4 = Instantiate(U_object3);
             object_clone4.transform.position = new Vector3(3, 0.8f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -313,7 +313,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 5 && U_obj5 != 1)
         {
-            var object_clone5 = (GameObject)Instantiate(U_object3);
+            var object_clone5 = Instantiate(U_object3);
             object_clone5.transform.position = new Vector3(-3, 0.8f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -322,7 +322,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 6 && U_obj6 != 1)
         {
-            var object_clone6 = (GameObject)Instantiate(U_object4);
+            var object_clone6 = Instantiate(U_object4);
             object_clone6.transform.position = new Vector3(0, 0.369f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -330,7 +330,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 7 && U_obj7 != 1)
         {
-            var object_clone7 = (GameObject)Instantiate(U_object4);
+            var object_clone7 = Instantiate(U_object4);
             object_clone7.transform.position = new Vector3(3, 0.369f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -338,7 +338,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 8 && U_obj8 != 1)
         {
-            var object_clone8 = (GameObject)Instantiate(U_object4);
+            var object_clone8 = Instantiate(U_object4);
             object_clone8.transform.position = new Vector3(-3, 0.369f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -347,7 +347,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 9 && U_obj9 != 1)
         {
-            var object_clone9 = (GameObject)Instantiate(U_object5);
+            var object_clone9 = Instantiate(U_object5);
             object_clone9.transform.position = new Vector3(0, 0.76f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -356,7 +356,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 10 && U_obj10 != 1)
         {
-            var object_clone10 = (GameObject)Instantiate(U_object5);
+            var object_clone10 = Instantiate(U_object5);
             object_clone10.transform.position = new Vector3(3, 0.76f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -364,7 +364,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 11 && U_obj11 != 1)
         {
-            var object_clone11 = (GameObject)Instantiate(U_object5);
+            var object_clone11 = Instantiate(U_object5);
             object_clone11.transform.position = new Vector3(-3, 0.76f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -373,7 +373,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 12 && U_obj12 != 1)
         {
-            var object_clone12 = (GameObject)Instantiate(U_object6);
+            var object_clone12 = Instantiate(U_object6);
             object_clone12.transform.position = new Vector3(0, 1, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -381,7 +381,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 13 && U_obj13 != 1)
         {
-            var object_clone13 = (GameObject)Instantiate(U_object6);
+            var object_clone13 = Instantiate(U_object6);
             object_clone13.transform.position = new Vector3(3, 1, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -389,7 +389,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 14 && U_obj14 != 1)
         {
-            var object_clone14 = (GameObject)Instantiate(U_object6);
+            var object_clone14 = Instantiate(U_object6);
             object_clone14.transform.position = new Vector3(-3, 1, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -398,7 +398,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 15 && U_obj15 != 1)
         {
-            var object_clone15 = (GameObject)Instantiate(U_coin7);
+            var object_clone15 = Instantiate(U_coin7);
             object_clone15.transform.position = new Vector3(0, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -407,7 +407,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 16 && U_obj16 != 1)
         {
-            var object_clone16 = (GameObject)Instantiate(U_coin7);
+            var object_clone16 = Instantiate(U_coin7);
             object_clone16.transform.position = new Vector3(3, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -416,7 +416,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 17 && U_obj17 != 1)
         {
-            var object_clone17 = (GameObject)Instantiate(U_coin7);
+            var object_clone17 = Instantiate(U_coin7);
             object_clone17.transform.position = new Vector3(-3, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -425,7 +425,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 18 && U_obj18 != 1)
         {
-            var object_clone18 = (GameObject)Instantiate(U_coin8);
+            var object_clone18 = Instantiate(U_coin8);
             object_clone18.transform.position = new Vector3(0, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -433,7 +433,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 19 && U_obj19 != 1)
         {
-            var object_clone19 = (GameObject)Instantiate(U_coin8);
+            var object_clone19 = Instantiate(U_coin8);
             object_clone19.transform.position = new Vector3(3, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -441,7 +441,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 20 && U_obj20 != 1)
         {
-            var object_clone20 = (GameObject)Instantiate(U_coin8);
+            var object_clone20 = Instantiate(U_coin8);
             object_clone20.transform.position = new Vector3(-3, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -450,7 +450,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 21 && U_obj21 != 1)
         {
-            var object_clone21 = (GameObject)Instantiate(U_coin9);
+            var object_clone21 = Instantiate(U_coin9);
             object_clone21.transform.position = new Vector3(0, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -458,7 +458,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 22 && U_obj22 != 1)
         {
-            var object_clone22 = (GameObject)Instantiate(U_coin9);
+            var object_clone22 = Instantiate(U_coin9);
             object_clone22.transform.position = new Vector3(3, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;
@@ -466,7 +466,7 @@ public class gamemanaget : MonoBehaviour
         }
         else if (U_objectrandom == 23 && U_obj23 != 1)
         {
-            var object_clone23 = (GameObject)Instantiate(U_coin9);
+            var object_clone23 = Instantiate(U_coin9);
             object_clone23.transform.position = new Vector3(-3, 0.5f, U_object_lastpos);
             U_object_lastpos = U_object_lastpos + U_size;
             U_obj = U_obj + 1;

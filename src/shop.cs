@@ -54,8 +54,8 @@ public class shop : MonoBehaviour
     void Update()
     {
         // GetInt returns 0 when "coin" was never saved, so a new player sees 0.
-        int koin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
-        coin_show.text = string.Empty + koin; // show coin text
+        int coin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
+        coin_show.text = string.Empty + coin; // show coin text
         // Both calls depend only on the current page and saved data, so redoing them each frame
         // keeps the labels in step while the player swipes and right after a purchase.
         buyButton_script(); // using buy button
@@ -239,13 +239,13 @@ public class shop : MonoBehaviour
     /// </summary>
     public void buyButton()
     {
-        int koin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
+        int coin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
         
         if(scrollSnapRect._currentPage == 0) // if the screen, tranfrom on the 1st page
         {
             // The balance must cover the price: with 1000 coins the confirm popup opens, with 999
             // the not-enough popup opens.
-            if (koin >= 1000) // if coin covers 1000
+            if (coin >= 1000) // if coin covers 1000
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -258,7 +258,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 1) // if the screen, tranfrom on the 2nd page
         {
-            if (koin >= 1500) // if coin covers 1500
+            if (coin >= 1500) // if coin covers 1500
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -271,7 +271,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 2) // if the screen, tranfrom on the 3rd page
         {
-            if (koin >= 2000) // if coin covers 2000
+            if (coin >= 2000) // if coin covers 2000
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -284,7 +284,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 3) // if the screen, tranfrom on the 4th page
         {
-            if (koin >= 2500) // if coin covers 2500
+            if (coin >= 2500) // if coin covers 2500
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -297,7 +297,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 4) // if the screen, tranfrom on the 5th page
         {
-            if (koin >= 3000) // if coin covers 3000
+            if (coin >= 3000) // if coin covers 3000
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -310,7 +310,7 @@ public class shop : MonoBehaviour
         }
         else if (scrollSnapRect._currentPage == 5) // if the screen, tranfrom on the 6th page
         {
-            if (koin >= 3500) // if coin covers 3500
+            if (coin >= 3500) // if coin covers 3500
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -325,7 +325,7 @@ public class shop : MonoBehaviour
         {
             // Page 6 example: 4000 coins opens the confirm popup, 3999 or fewer opens the
             // not-enough popup.
-            if (koin >= 4000) // if coin covers 4000
+            if (coin >= 4000) // if coin covers 4000
             {
                 shoppopup.SetActive(true); // shoppopup window active
                 notmoneypopup.SetActive(false); // notmoneypopup window unactive
@@ -358,45 +358,45 @@ public class shop : MonoBehaviour
     /// </summary>
     public void popup_yes()
     {
-        int koin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
+        int coin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
 
         if (scrollSnapRect._currentPage == 0) // if the screen, tranfrom on the 1st page
         {
             // Example: 2600 coins on page 0 leaves 1600. On the next frame Button_show sees "buy"
             // and swaps the buy button for Continue.
-            PlayerPrefs.SetInt("coin", koin - 1000); // coin minus 1000
+            PlayerPrefs.SetInt("coin", coin - 1000); // coin minus 1000
             PlayerPrefs.SetString("BALLS-1", "buy"); // can use 1"s ball
         }
         else if (scrollSnapRect._currentPage == 1) // if the screen, tranfrom on the 2nd page
         {
             // The coin total is written before the ownership key; both changes go through
             // PlayerPrefs within the same call.
-            PlayerPrefs.SetInt("coin", koin - 1500); // coin minus 1500
+            PlayerPrefs.SetInt("coin", coin - 1500); // coin minus 1500
             PlayerPrefs.SetString("BALLS-2", "buy"); // can use 2"s ball
         }
         else if (scrollSnapRect._currentPage == 2) // if the screen, tranfrom on the 3rd page
         {
-            PlayerPrefs.SetInt("coin", koin - 2000); // coin minus 2000
+            PlayerPrefs.SetInt("coin", coin - 2000); // coin minus 2000
             PlayerPrefs.SetString("BALLS-3", "buy"); // can use 3"s ball
         }
         else if (scrollSnapRect._currentPage == 3) // if the screen, tranfrom on the 4th page
         {
-            PlayerPrefs.SetInt("coin", koin - 2500); // // coin minus 2500
+            PlayerPrefs.SetInt("coin", coin - 2500); // // coin minus 2500
             PlayerPrefs.SetString("BALLS-4", "buy"); // can use 4"s ball 
         }
         else if (scrollSnapRect._currentPage == 4) // if the screen, tranfrom on the 5th page
         {
-            PlayerPrefs.SetInt("coin", koin - 3000); // coin minus 3000
+            PlayerPrefs.SetInt("coin", coin - 3000); // coin minus 3000
             PlayerPrefs.SetString("BALLS-5", "buy"); // can use 5"s ball
         }
         else if (scrollSnapRect._currentPage == 5) // if the screen, tranfrom on the 6th page
         {
-            PlayerPrefs.SetInt("coin", koin - 3500); // coin minus 3500
+            PlayerPrefs.SetInt("coin", coin - 3500); // coin minus 3500
             PlayerPrefs.SetString("BALLS-6", "buy"); // can use 6"s ball
         }
         else if (scrollSnapRect._currentPage == 6) // if the screen, tranfrom on the 7th page
         {
-            PlayerPrefs.SetInt("coin", koin - 4000); // coin minus 4000
+            PlayerPrefs.SetInt("coin", coin - 4000); // coin minus 4000
             PlayerPrefs.SetString("BALLS-7", "buy"); // can use 7"s ball
         }
         // Runs after the chain whether or not a page matched, so the popup always closes.

@@ -97,8 +97,8 @@ public class ui_manager : MonoBehaviour
 
     void Show_coin()
     {
-        int koin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
-        showcoin.text = string.Empty + koin; // show coin gameobject text 
+        int coin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
+        showcoin.text = string.Empty + coin; // show coin gameobject text 
     }
 
     void Show_gameover()

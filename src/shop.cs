@@ -55,7 +55,7 @@ public class shop : MonoBehaviour
     {
         // GetInt returns 0 when "coin" was never saved, so a new player sees 0.
         int coin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
-        coin_show.text = string.Empty + coin; // show coin text
+        coin_show.text = "" + coin; // show coin text
         // Both calls depend only on the current page and saved data, so redoing them each frame
         // keeps the labels in step while the player swipes and right after a purchase.
         buyButton_script(); // using buy button
@@ -71,32 +71,32 @@ public class shop : MonoBehaviour
     {
         if(scrollSnapRect._currentPage == 0) //if the screen ,tranfrom on the first page
         {
-            pricetext.text = string.Empty + 1000; // show buy button"s price text on the first page 
+            pricetext.text = "" + 1000; // show buy button"s price text on the first page 
         }
         else if (scrollSnapRect._currentPage == 1) //if the screen ,tranfrom on the second page
         {
-            pricetext.text = string.Empty + 1500; // show buy button"s price text on the second page 
+            pricetext.text = "" + 1500; // show buy button"s price text on the second page 
         }
         else if (scrollSnapRect._currentPage == 2) //if the screen ,tranfrom on the third page
         {
-            pricetext.text = string.Empty + 2000; // show buy button"s price text on the third page 
+            pricetext.text = "" + 2000; // show buy button"s price text on the third page 
         }
         else if (scrollSnapRect._currentPage == 3) //if the screen ,tranfrom on the fourth page
         {
-            pricetext.text = string.Empty + 2500; // show buy button"s price text on the fourth page 
+            pricetext.text = "" + 2500; // show buy button"s price text on the fourth page 
 
         }
         else if (scrollSnapRect._currentPage == 4) //if the screen ,tranfrom on the fifth page
         {
-            pricetext.text = string.Empty + 3000; // show buy button"s price text on the fifth page
+            pricetext.text = "" + 3000; // show buy button"s price text on the fifth page
         }
         else if (scrollSnapRect._currentPage == 5) // if the screen ,tranfrom on the 6th page
         {
-            pricetext.text = string.Empty + 3500; // show buy button"s price text on the 6th page
+            pricetext.text = "" + 3500; // show buy button"s price text on the 6th page
         }
         else if (scrollSnapRect._currentPage == 6) // if the screen, tranfrom on the 7th page
         {
-            pricetext.text = string.Empty + 4000; // show buy button"s price text on the 7th page
+            pricetext.text = "" + 4000; // show buy button"s price text on the 7th page
         }
     }
     /// <summary>

@@ -98,13 +98,13 @@ public class ui_manager : MonoBehaviour
     void Show_coin()
     {
         int coin = PlayerPrefs.GetInt("coin"); // get coin data from PlayerPrefs
-        showcoin.text = string.Empty + coin; // show coin gameobject text 
+        showcoin.text = "" + coin; // show coin gameobject text 
     }
 
     void Show_gameover()
     {
         score = PlayerPrefs.GetInt("score_int"); // get score data from PlayerPrefs
-        gameover_score.text = string.Empty + score; // show gameover_score gameobject text
+        gameover_score.text = "" + score; // show gameover_score gameobject text
     }
 
     public void gameover() // when game is over
